@@ -30,7 +30,7 @@ namespace JsonParsing
         /// </summary>
         static JsonCharacterSets()
         {
-            NumberCharacters = SetModule.Union(JsonParsing.JsonParser.bln, JsonParsing.JsonParser.blo);
+            NumberCharacters = SetModule.Union(DigitCharacters, ExponentAndSignCharacters);
             // This set holds the comma and colon between values plus the four JSON whitespace
             // characters: tab, line feed, carriage return and space.
             SeparatorCharacters = new FSharpSet<char>(FSharpList<char>.Cons(',', FSharpList<char>.Cons(':', FSharpList<char>.Cons('\t', FSharpList<char>.Cons('\n', FSharpList<char>.Cons('\r', FSharpList<char>.Cons(' ', FSharpList<char>.Empty)))))));
