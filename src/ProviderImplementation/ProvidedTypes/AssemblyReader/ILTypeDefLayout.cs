@@ -98,14 +98,14 @@ namespace ProviderImplementation.ProvidedTypes.AssemblyReader
                             // The payload is compared with the F# generic comparer, so
                             // CompareTo(ILTypeDefLayout) orders values the same way as
                             // CompareTo(object, IComparer) called with that comparer.
-                            return sequential.item.CompareTo(((Sequential)(object)obj).item, LanguagePrimitives.GenericComparer);
+                            return sequential.item.CompareTo(((Sequential)obj).item, LanguagePrimitives.GenericComparer);
                         }
                         else
                         {
                             if (this is Explicit)
                             {
                                 Explicit @explicit = (Explicit)this;
-                                return @explicit.item.CompareTo(((Explicit)(object)obj).item, LanguagePrimitives.GenericComparer);
+                                return @explicit.item.CompareTo(((Explicit)obj).item, LanguagePrimitives.GenericComparer);
                             }
                             else
                             {
@@ -154,14 +154,14 @@ namespace ProviderImplementation.ProvidedTypes.AssemblyReader
                         if (this is Sequential)
                         {
                             Sequential sequential = (Sequential)this;
-                            return sequential.item.CompareTo(((Sequential)(object)objTyped).item, comp);
+                            return sequential.item.CompareTo(((Sequential)objTyped).item, comp);
                         }
                         else
                         {
                             if (this is Explicit)
                             {
                                 Explicit @explicit = (Explicit)this;
-                                return @explicit.item.CompareTo(((Explicit)(object)objTyped).item, comp);
+                                return @explicit.item.CompareTo(((Explicit)objTyped).item, comp);
                             }
                             else
                             {
@@ -240,14 +240,14 @@ namespace ProviderImplementation.ProvidedTypes.AssemblyReader
                         if (this is Sequential)
                         {
                             Sequential sequential = (Sequential)this;
-                            return sequential.item.Equals(((Sequential)(object)objTyped).item, comp);
+                            return sequential.item.Equals(((Sequential)objTyped).item, comp);
                         }
                         else
                         {
                             if (this is Explicit)
                             {
                                 Explicit @explicit = (Explicit)this;
-                                return @explicit.item.Equals(((Explicit)(object)objTyped).item, comp);
+                                return @explicit.item.Equals(((Explicit)objTyped).item, comp);
                             }
                             else
                             {
@@ -286,14 +286,14 @@ namespace ProviderImplementation.ProvidedTypes.AssemblyReader
                             Sequential sequential = (Sequential)this;
                             // Payloads are compared with their own default Equals. The comparer
                             // overload passes comp through instead.
-                            return sequential.item.Equals(((Sequential)(object)obj).item);
+                            return sequential.item.Equals(((Sequential)obj).item);
                         }
                         else
                         {
                             if (this is Explicit)
                             {
                                 Explicit @explicit = (Explicit)this;
-                                return @explicit.item.Equals(((Explicit)(object)obj).item);
+                                return @explicit.item.Equals(((Explicit)obj).item);
                             }
                             else
                             {
