@@ -94,18 +94,16 @@ namespace ProviderImplementation.ProvidedTypes.AssemblyReader
                     {
                         if (this is Sequential)
                         {
-                            Sequential sequential = (Sequential)this;
                             // The payload is compared with the F# generic comparer, so
                             // CompareTo(ILTypeDefLayout) orders values the same way as
                             // CompareTo(object, IComparer) called with that comparer.
-                            return sequential.item.CompareTo(((Sequential)obj).item, LanguagePrimitives.GenericComparer);
+                            return ((Sequential)this).item.CompareTo(((Sequential)obj).item, LanguagePrimitives.GenericComparer);
                         }
                         else
                         {
                             if (this is Explicit)
                             {
-                                Explicit @explicit = (Explicit)this;
-                                return @explicit.item.CompareTo(((Explicit)obj).item, LanguagePrimitives.GenericComparer);
+                                return ((Explicit)this).item.CompareTo(((Explicit)obj).item, LanguagePrimitives.GenericComparer);
                             }
                             else
                             {
@@ -153,15 +151,13 @@ namespace ProviderImplementation.ProvidedTypes.AssemblyReader
                     {
                         if (this is Sequential)
                         {
-                            Sequential sequential = (Sequential)this;
-                            return sequential.item.CompareTo(((Sequential)objTyped).item, comp);
+                            return ((Sequential)this).item.CompareTo(((Sequential)objTyped).item, comp);
                         }
                         else
                         {
                             if (this is Explicit)
                             {
-                                Explicit @explicit = (Explicit)this;
-                                return @explicit.item.CompareTo(((Explicit)objTyped).item, comp);
+                                return ((Explicit)this).item.CompareTo(((Explicit)objTyped).item, comp);
                             }
                             else
                             {
@@ -187,22 +183,20 @@ namespace ProviderImplementation.ProvidedTypes.AssemblyReader
                 int num = 0;
                 if (this is Sequential)
                 {
-                    var x = (Sequential)this;
                     num = 1;
                     // Hash for a case with a payload: seed the case number, then mix in the
                     // payload hash with the golden-ratio constant and shifts. For Sequential, num
                     // is 1, so the mix adds 1<<6 plus 1>>2, which is 64, to the payload hash
                     // before adding -1640531527.
-                    num = (-1640531527 + (x.item.GetHashCode(comp) + ((num << 6) + (num >> 2))));
+                    num = (-1640531527 + (((Sequential)this).item.GetHashCode(comp) + ((num << 6) + (num >> 2))));
                     return num;
                 }
                 else
                 {
                     if (this is Explicit)
                     {
-                        var x = (Explicit)this;
                         num = 2;
-                        num = (-1640531527 + (x.item.GetHashCode(comp) + ((num << 6) + (num >> 2))));
+                        num = (-1640531527 + (((Explicit)this).item.GetHashCode(comp) + ((num << 6) + (num >> 2))));
                         return num;
                     }
                     else
@@ -239,15 +233,13 @@ namespace ProviderImplementation.ProvidedTypes.AssemblyReader
                     {
                         if (this is Sequential)
                         {
-                            Sequential sequential = (Sequential)this;
-                            return sequential.item.Equals(((Sequential)objTyped).item, comp);
+                            return ((Sequential)this).item.Equals(((Sequential)objTyped).item, comp);
                         }
                         else
                         {
                             if (this is Explicit)
                             {
-                                Explicit @explicit = (Explicit)this;
-                                return @explicit.item.Equals(((Explicit)objTyped).item, comp);
+                                return ((Explicit)this).item.Equals(((Explicit)objTyped).item, comp);
                             }
                             else
                             {
@@ -283,17 +275,15 @@ namespace ProviderImplementation.ProvidedTypes.AssemblyReader
                     {
                         if (this is Sequential)
                         {
-                            Sequential sequential = (Sequential)this;
                             // Payloads are compared with their own default Equals. The comparer
                             // overload passes comp through instead.
-                            return sequential.item.Equals(((Sequential)obj).item);
+                            return ((Sequential)this).item.Equals(((Sequential)obj).item);
                         }
                         else
                         {
                             if (this is Explicit)
                             {
-                                Explicit @explicit = (Explicit)this;
-                                return @explicit.item.Equals(((Explicit)obj).item);
+                                return ((Explicit)this).item.Equals(((Explicit)obj).item);
                             }
                             else
                             {
