@@ -88,8 +88,8 @@ namespace ProviderImplementation.ProvidedTypes.AssemblyReader
                 {
                     // The case tag orders values: Auto (0) < Sequential (1) < Explicit (2). A
                     // payload is compared only when both sides share the same case.
-                    int num = (this is Explicit) ? (2) : ((this is Sequential) ? (1) : (0));
-                    int num2 = (obj is Explicit) ? (2) : ((obj is Sequential) ? (1) : (0));
+                    int num = this.Tag;
+                    int num2 = obj.Tag;
                     if (num == num2)
                     {
                         if (this is Sequential)
@@ -145,8 +145,8 @@ namespace ProviderImplementation.ProvidedTypes.AssemblyReader
                 }
                 else
                 {
-                    int num = (this is Explicit) ? (2) : ((this is Sequential) ? (1) : (0));
-                    int num2 = (objTyped is Explicit) ? (2) : ((objTyped is Sequential) ? (1) : (0));
+                    int num = this.Tag;
+                    int num2 = objTyped.Tag;
                     if (num == num2)
                     {
                         if (this is Sequential)
@@ -203,7 +203,7 @@ namespace ProviderImplementation.ProvidedTypes.AssemblyReader
                     {
                         // Only Auto gets here, so this always yields 0. Equal values must hash the
                         // same, and every Auto compares equal, so a constant is enough.
-                        return (this is Explicit) ? (2) : ((this is Sequential) ? (1) : (0));
+                        return this.Tag;
                     }
                 }
             }
@@ -227,8 +227,8 @@ namespace ProviderImplementation.ProvidedTypes.AssemblyReader
                 // A null argument, or one of another type, is never equal.
                 if (null != objTyped)
                 {
-                    int num = (this is Explicit) ? (2) : ((this is Sequential) ? (1) : (0));
-                    int num2 = (objTyped is Explicit) ? (2) : ((objTyped is Sequential) ? (1) : (0));
+                    int num = this.Tag;
+                    int num2 = objTyped.Tag;
                     if (num == num2)
                     {
                         if (this is Sequential)
@@ -269,8 +269,8 @@ namespace ProviderImplementation.ProvidedTypes.AssemblyReader
             {
                 if (obj != null)
                 {
-                    int num = (this is Explicit) ? (2) : ((this is Sequential) ? (1) : (0));
-                    int num2 = (obj is Explicit) ? (2) : ((obj is Sequential) ? (1) : (0));
+                    int num = this.Tag;
+                    int num2 = obj.Tag;
                     if (num == num2)
                     {
                         if (this is Sequential)
