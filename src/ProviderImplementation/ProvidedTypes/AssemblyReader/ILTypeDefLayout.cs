@@ -306,10 +306,10 @@ namespace ProviderImplementation.ProvidedTypes.AssemblyReader
         {
             // Any object that isn't an ILTypeDefLayout, null included, is unequal, so this never
             // throws.
-            var tmp = obj as ILTypeDefLayout;
-            if (null != tmp)
+            var layout = obj as ILTypeDefLayout;
+            if (null != layout)
             {
-                return this.Equals(tmp);
+                return this.Equals(layout);
             }
             else
             {
